@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScoreManager : MonoBehaviour {
+	Text scoreText;
+	public Transform ball; 
+	public int highscore;
+	void Start()
+	{
+		highscore = 0;
+		GameObject.Find ("Canvas/Highscore").GetComponent<Text> ().text = "Highscore: " + PlayerPrefs.GetInt ("highscore");
+	}
+
+	void Awake ()
+	{
+		Cursor.visible = true;
+		scoreText = GetComponent<Text> ();
+	}
+	
+	void Update ()
+	{
+		int temp = Mathf.RoundToInt(ball.position.y) - 1; //Subtract 1 because the ball normally starts at height 1
+		if (temp > highscore) {
+			highscore = temp;
+		}
+		scoreText.text = "Score: " + highscore;
+	}
+}
