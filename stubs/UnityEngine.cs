@@ -67,7 +67,7 @@ namespace UnityEngine {
 			var now = new HashSet<Collider>();
 			foreach (var o in Engine.all.ToArray())
 				if (o.live && o != gameObject && o.GetComponent<Collider>() is Collider c && c.Overlaps(me) && now.Add(c) && !touching.Contains(c))
-					foreach (var s in o.parts.OfType<MonoBehaviour>().Where(s => s.enabled)) Engine.Call(s, "OnTriggerEnter", me);
+					foreach (var s in Engine.Scripts(o)) Engine.Call(s, "OnTriggerEnter", me);
 			touching = now;
 		}
 	}
@@ -117,14 +117,15 @@ namespace UnityEngine {
 		public static List<GameObject> all = new();
 		public static Action load;
 		public static void Call(MonoBehaviour m, string method, params object[] args) => m.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(m, args);
-		static IEnumerable<MonoBehaviour> Scripts() {
-			foreach (var o in all.ToArray())
+		// the enabled scripts on the active objects
+		public static IEnumerable<MonoBehaviour> Scripts(params GameObject[] objects) {
+			foreach (var o in objects)
 				foreach (var m in o.parts.OfType<MonoBehaviour>())
 					if (o.live && m.enabled) yield return m;
 		}
-		static void CallAll(string method) { foreach (var m in Scripts()) Call(m, method); }
+		static void CallAll(string method) { foreach (var m in Scripts(all.ToArray())) Call(m, method); }
 		public static void Frame() {
-			var fresh = Scripts().Where(m => !m.started).ToList();
+			var fresh = Scripts(all.ToArray()).Where(m => !m.started).ToList();
 			foreach (var m in fresh) { m.started = true; Call(m, "Awake"); }
 			foreach (var m in fresh) Call(m, "Start");
 			if (Time.timeScale > 0) {
