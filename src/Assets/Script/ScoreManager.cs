@@ -19,9 +19,9 @@ public class ScoreManager : MonoBehaviour {
 	
 	void Update ()
 	{
-		int temp = Mathf.RoundToInt(ball.position.y) - 1; //Subtract 1 because the ball normally starts at height 1
-		if (temp > highscore) {
-			highscore = temp;
+		int height = Mathf.RoundToInt(ball.position.y) - 1; //Subtract 1 because the ball normally starts at height 1
+		if (height > highscore) {
+			highscore = height;
 		}
 		scoreText.text = "Score: " + highscore;
 	}
